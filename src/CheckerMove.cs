@@ -45,9 +45,8 @@ public class CheckerMove : MonoBehaviour
                         if(Vector3.Distance(respawns[i].transform.position,peliobjecti.transform.position)>distance)
                         {
                             MonoBehaviour.print("voi liikuttaa");
-                            // Compares screen pixels with world positions by exact equality, so
-                            // the move runs only when these happen to be equal.
-                            if (localcoodinate.x==respawns[i].transform.position.x && localcoodinate.y==respawns[i].transform.position.y)
+                            // Moves only onto the square that the ray hit.
+                            if (hit.transform==respawns[i].transform)
                             {
                                     // The piece is lifted 5 units above the chosen square.
                                     peliobjecti.transform.position=new Vector3(

@@ -22,9 +22,8 @@ public class Kolikko : MonoBehaviour
             // elsewhere.
             kolikko.SetActive(false);
             raha=raha+1;
-            // tallennus also folds in the other coin's total, so totals can count the same coin
-            // twice.
-            tallennus=raha+tallennus+yourCoin.tallennus;
+            // tallennus counts this coin alone; Changetext adds the two coins together.
+            tallennus=raha;
         }
     }
 }

@@ -36,6 +36,8 @@ public class Liikutus : MonoBehaviour
             }
             else
             {
+                groundedPlayer = controller.isGrounded;
+                if (groundedPlayer && playerVelocity.y < 0) playerVelocity.y = 0f;
                 Vector3 move = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
                 controller.Move(move * Time.deltaTime * playerSpeed);
 
@@ -50,7 +52,7 @@ public class Liikutus : MonoBehaviour
                     playerVelocity.y += Mathf.Sqrt(jumpHeight * -3.0f * gravityValue);
                 }
 
-                // Gravity builds up without limit since the downward speed is never cleared.
+                // Gravity builds up only while airborne; the downward speed is cleared on the ground.
                 playerVelocity.y += gravityValue * Time.deltaTime;
                 controller.Move(playerVelocity * Time.deltaTime);
             }

@@ -32,7 +32,7 @@ public class Movingcontrols : MonoBehaviour
             kanvas.SetActive(true);
             Elokangas.SetActive(false);
         }
-        else if (noMoves.Arvo!=1)
+        else if (noMoves.Arvo==1)
             {
 
             }
