@@ -93,12 +93,13 @@ public abstract class SceneTest
         return camera;
     }
 
-    /// <summary>Moves the camera above the point and clicks the middle of the screen.</summary>
+    /// <summary>Moves the camera above the point, clicks the middle of the screen, then looks away.</summary>
     protected static void ClickAt(Vector3 point)
     {
         Camera.main.transform.position = new Vector3(point.x, 50, point.z);
         Input.SetMouseButton(0, true);
         Engine.Frame();
+        Camera.main.transform.position = new Vector3(1000, 50, 1000);
         Input.SetMouseButton(0, false);
         Engine.Frame();
     }
