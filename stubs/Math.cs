@@ -103,7 +103,7 @@ namespace UnityEngine
         internal float b;
         internal float a;
 
-        public Color(float r, float g, float b, float a)
+        internal Color(float r, float g, float b, float a)
         {
             this.r = r;
             this.g = g;
