@@ -31,11 +31,9 @@ public class Ifshot : MonoBehaviour
                 Destroy(vihus);
                 Killscore=Killscore+1;
 
-                // Adds the other counter's score on top, so the text shows the two counts
+                // Killscore counts this enemy's hits alone; the text shows the two counts
                 // together.
-                Killscore=ifshot.Killscore+Killscore;
-
-                objecti.text = Killscore.ToString();
+                objecti.text = (ifshot.Killscore+Killscore).ToString();
             }
     }
 }

@@ -11,10 +11,10 @@ public class Vihualahella : MonoBehaviour
 
     void Update()
     {
-        // Once any "vihu" object comes within 17 units, close becomes true and nothing here sets
-        // it back to false.
+        // close is true while any "vihu" object is within 17 units.
         float distance = 17;
         pelaaja = GameObject.FindGameObjectsWithTag("vihu");
+        close = false;
         for (int i = 0;i < pelaaja.Length;i++)
         {
             if (Vector3.Distance(pelaaja[i].transform.position, transform.position) <= distance)

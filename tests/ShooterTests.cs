@@ -112,9 +112,10 @@ public class ShooterTests : SceneTest
         Assert.Null(GameObject.Find("Enemy 1"));
         Assert.Equal("1", killText.text);
         shot.transform.position = new Vector3(10, 1, 0);
+        Body("Second shot", new Vector3(10, 1, 0), "Pyssy"); // two hits in one frame count once each
         Engine.Frame();
         Assert.Null(GameObject.Find("Enemy 2"));
-        Assert.Equal("2", killText.text);
+        Assert.Equal("3", killText.text);
     }
 
     [Fact]
