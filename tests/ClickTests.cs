@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 24 to 27: click to move, the click marker and checkers.</summary>
+/// <summary>Click to move, the click marker and checkers.</summary>
 public class ClickTests : SceneTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using TMPro;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 8 to 15: walking, jumping, the ball, the tilting track, goals, coins and traps.</summary>
+/// <summary>Walking, jumping, the ball, the tilting track, goals, coins and traps.</summary>
 public class MazeTests : SceneTest
 {
     static GameObject Ground() => Box("Ground", new Vector3(0, -1, 0), 100, "Pohja");

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 7: menus, pause, quit, scenes and cameras.</summary>
+/// <summary>Menus, pause, quit, scenes and cameras.</summary>
 public class MenuTests : SceneTest
 {
     [Fact]

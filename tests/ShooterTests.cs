@@ -4,7 +4,7 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 16 to 23: the shooter's player, shots, health, kills and enemies.</summary>
+/// <summary>The shooter's player, shots, health, kills and enemies.</summary>
 public class ShooterTests : SceneTest
 {
     static HealtFactor Health(GameObject player)
