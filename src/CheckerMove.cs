@@ -30,9 +30,9 @@ public class CheckerMove : MonoBehaviour
                 {
                     ////////////området
                     //https://forum.unity.com/threads/on-mouse-over-get-reference-to-local-coordinates.134229/
-                    Vector3 localcoodinate = Input.mousePosition;
-                    Debug.Log(localcoodinate.x);
-                    Debug.Log(localcoodinate.y);
+                    Vector3 mouseposition = Input.mousePosition;
+                    Debug.Log(mouseposition.x);
+                    Debug.Log(mouseposition.y);
 
 
                     Debug.Log("Hit");

@@ -6,7 +6,7 @@ public class MovementCamera : MonoBehaviour
     public float smoothness;
     public Transform targetObject;
 
-    private Vector3 initalOffset;
+    private Vector3 initialOffset;
     private Vector3 cameraPosition;
 
     public GameObject Kamera;
@@ -17,12 +17,12 @@ public class MovementCamera : MonoBehaviour
     {
         // The offset is fixed at start, so the camera keeps this distance and never turns with the
         // target.
-        initalOffset=transform.position - targetObject.position;
+        initialOffset=transform.position - targetObject.position;
     }
 
     void FixedUpdate()
     {
-        cameraPosition = targetObject.position + initalOffset;
+        cameraPosition = targetObject.position + initialOffset;
          // Closes smoothness*fixedDeltaTime of the gap each step; with 5 and 0.02 that is 10
          // percent.
          transform.position = Vector3.Lerp(transform.position,cameraPosition,smoothness*Time.fixedDeltaTime);

@@ -22,7 +22,7 @@ public class ShooterTests : SceneTest
         return shot;
     }
 
-    static int Copies(string name) => GameObject.FindGameObjectsWithTag(name).Length;
+    static int Copies(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 
     [Fact]
     public void PlayerMovesFiresShowsMenusAndDies()
