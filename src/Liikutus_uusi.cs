@@ -11,7 +11,6 @@ public class Liikutus_uusi : MonoBehaviour
     public float jumpHeight=7f;
     
     private bool canJump;
-    private Rigidbody selfRigidbody;
     public GameObject Escnaytto;
     public bool isGrounded;
 
@@ -19,8 +18,6 @@ public class Liikutus_uusi : MonoBehaviour
     void Start()
     {
         rb=this.GetComponent<Rigidbody>();
-        // Same Rigidbody as rb; both names point to one component.
-        selfRigidbody=rb.GetComponent<Rigidbody>();
 
         ani=this.GetComponent<Animator>();
     }
@@ -33,7 +30,7 @@ public class Liikutus_uusi : MonoBehaviour
         {
                 canJump =false;
                 // Upward impulse of forceConst, 50 by default; jumpHeight is not used.
-                selfRigidbody.AddForce(0,forceConst,0,ForceMode.Impulse);
+                rb.AddForce(0,forceConst,0,ForceMode.Impulse);
                 ani.Play("jump");
                 ani.SetBool("Jumpison",true);
         }
