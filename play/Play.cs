@@ -86,7 +86,7 @@ static class Play
 
         killText = new GameObject("Killteksti").AddComponent<TextMeshProUGUI>();
         var enemies = new[] { Enemy("Enemy1", 46), Enemy("Enemy2", 54) };
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < enemies.Length; i++)
         {
             enemies[i].ifshot = enemies[1 - i];
             enemies[i].Killteksti = killText.gameObject;

@@ -167,7 +167,7 @@ public class ShooterTests : SceneTest
         var patrol = Add<PatrolNew>("Enemy");
         var agent = patrol.gameObject.AddComponent<NavMeshAgent>();
         patrol.points = new Transform[3];
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < patrol.points.Length; i++)
         {
             patrol.points[i] = new GameObject("Point " + i).transform;
             patrol.points[i].position = new Vector3(i == 1 ? 4 : 0, 0, i == 2 ? 4 : 0);
